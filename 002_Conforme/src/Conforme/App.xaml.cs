@@ -1,12 +1,12 @@
 using System;
 using System.Reactive.Linq;
 using Conforme.Data;
-using Conforme.Data.Jobs;
+using Conforme.Delegates;
 using Conforme.Views;
+using Microsoft.Extensions.DependencyInjection;
 using Shiny;
 using Shiny.Jobs;
 using Shiny.Locations;
-using Shiny.Notifications;
 using Xamarin.Forms;
 
 namespace Conforme
@@ -52,5 +52,11 @@ namespace Conforme
     }
     public class AppShinyStartup : ShinyStartup
     {
+        public override void ConfigureServices(IServiceCollection services)
+        {
+            services.AddSingleton<GpsListener>();
+            services.AddSingleton<IGpsListener>(x => x.GetService<GpsListener>());
+            services.AddSingleton<IGpsDelegate>(x => x.GetService<GpsListener>());
+        }
     }
 }

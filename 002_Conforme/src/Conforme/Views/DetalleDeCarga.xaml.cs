@@ -111,7 +111,7 @@ namespace Conforme.Views
                     
                     if (_viewModel.SeRedespacha)
                     {
-                        result = await _viewModel.ConformarCargaAEntregar(_viewModel.IdCarga.ToString(), _viewModel.CodigoEstado, _viewModel.ComentarioConforme);
+                        result = await _viewModel.ConformarCargaARedespachar(_viewModel.IdCarga.ToString(), _viewModel.CodigoEstado, _viewModel.ComentarioConforme);
                     }
                     else if (_viewModel.EsCargaARetirar)
 					{

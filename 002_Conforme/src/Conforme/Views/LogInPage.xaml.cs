@@ -5,7 +5,6 @@ using Acr.UserDialogs;
 using System.Threading;
 using Xamarin.Essentials;
 using Conforme.Views;
-using Conforme.Core.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -436,7 +436,7 @@ namespace Conforme.Droid
         public string ObtenerAmbiente()
         {
             string ambiente = "";
-            var urlAmbiente = cargaService.GetType().Namespace.Split(".").Last();
+            var urlAmbiente = cargaService.GetType().Namespace.Split('.').Last();
 
             if (urlAmbiente.Contains("test"))
             {

@@ -6,7 +6,6 @@ namespace Conforme.Droid {
 	/// <summary>
 	///  resource wrapper class
 	/// </summary>
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource {
 		
 		public partial class Styleable {

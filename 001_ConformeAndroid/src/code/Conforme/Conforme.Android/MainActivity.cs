@@ -1,0 +1,21 @@
+using Android.App;
+using Android.Content.PM;
+using Android.OS;
+using Conforme.Data;
+
+namespace Conforme.Droid
+{
+    [Activity(Label = "Conforme de Cargas", Theme = "@style/MainTheme", ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation)]
+    public class MainActivity : global::Xamarin.Forms.Platform.Android.FormsAppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            global::Xamarin.Forms.Forms.Init(this, savedInstanceState);
+            App.LogInService = new SoapService();
+            App.VManager = new CargaManager(App.LogInService);
+            LoadApplication(new App());
+        }
+    }
+}

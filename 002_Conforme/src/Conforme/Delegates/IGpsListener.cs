@@ -1,0 +1,9 @@
+using System;
+
+namespace Conforme.Delegates
+{
+    public interface IGpsListener
+    {
+        event EventHandler<GpsReadingEventArgs> OnReadingReceived;
+    }
+}

@@ -1,0 +1,14 @@
+using System.Threading;
+using System.Threading.Tasks;
+using Shiny.Jobs;
+
+namespace Conforme.Delegates
+{
+    public class JobDelegate : IJob
+    {
+        public async Task Run(JobInfo jobInfo, CancellationToken cancelToken)
+        {
+            await App.LogInService.EnviarGeolocalizacion(App.Latitude, App.Longitude, App.Timestamp, App.Speed);
+        }
+    }
+}
