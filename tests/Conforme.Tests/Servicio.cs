@@ -56,6 +56,10 @@ namespace Conforme.Tests
         {
             _proceso.Kill();
             _proceso.WaitForExit();
+            if (Directory.Exists(Archivos))
+            {
+                Directory.Delete(Archivos, true);
+            }
         }
     }
 }
