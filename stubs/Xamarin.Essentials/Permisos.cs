@@ -1,6 +1,5 @@
-// Sustituto de Xamarin.Essentials (stubs/): permisos, que el teléfono contesta con si/no.
+// Sustituto de Xamarin.Essentials (stubs/): permisos, que el teléfono contesta con si/no y guarda en su almacenamiento.
 using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace Xamarin.Essentials
@@ -9,19 +8,15 @@ namespace Xamarin.Essentials
 
     public static class Permissions
     {
-        static readonly Dictionary<Type, PermissionStatus> _respuestas = new Dictionary<Type, PermissionStatus>();
-
         public static Task<PermissionStatus> CheckStatusAsync<T>() where T : BasePermission, new()
         {
-            lock (_respuestas)
-                return Task.FromResult(_respuestas.TryGetValue(typeof(T), out var estado) ? estado : PermissionStatus.Unknown);
+            return Task.FromResult(Enum.TryParse(Almacen.Get("permiso " + new T().Nombre), out PermissionStatus estado) ? estado : PermissionStatus.Unknown);
         }
 
         public static async Task<PermissionStatus> RequestAsync<T>() where T : BasePermission, new()
         {
             var estado = await Platform.Preguntar($"[permiso] {new T().Nombre} (si/no)") == "si" ? PermissionStatus.Granted : PermissionStatus.Denied;
-            lock (_respuestas)
-                _respuestas[typeof(T)] = estado;
+            Almacen.Set("permiso " + new T().Nombre, estado.ToString());
             return estado;
         }
 

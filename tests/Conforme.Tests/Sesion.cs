@@ -31,6 +31,7 @@ namespace Conforme.Tests
         public Sesion()
         {
             Telefono.Almacenamiento = Path.GetTempFileName();
+            Telefono.CambiarRed(true);
             Encender();
         }
 
@@ -64,17 +65,12 @@ namespace Conforme.Tests
             return Tocar("Botón: Acceder");
         }
 
-        // El número del elemento con ese texto, o el del marco que lo contiene.
+        // El número del elemento con ese texto (puede abarcar varias líneas), o el del marco que lo contiene.
         public int Numero(string texto)
         {
-            var lineas = Pantalla.Split('\n');
-            var i = Array.FindIndex(lineas, l => l.Contains(texto));
-            var linea = lineas[i].Substring(0, lineas[i].IndexOf(texto));
-            while (!Regex.IsMatch(linea, @"\[\d+\]"))
-            {
-                linea = lineas[--i];
-            }
-            return int.Parse(Regex.Matches(linea, @"\[(\d+)\]").Cast<Match>().Last().Groups[1].Value);
+            var antes = Pantalla.Substring(0, Pantalla.IndexOf(texto) + texto.Split('\n')[0].Length);
+            var numeros = Regex.Matches(antes, @"\[(\d+)\]");
+            return int.Parse(numeros[numeros.Count - 1].Groups[1].Value);
         }
 
         // El botón de detalle de la tarjeta de la carga con ese texto: el último botón imagen de la tarjeta.
@@ -91,6 +87,15 @@ namespace Conforme.Tests
             return Escribir(numero);
         }
 
+        // Elige por su texto un ítem del selector (o carrusel) con ese texto.
+        public string Elegir(string selector, string item)
+        {
+            var lineas = Pantalla.Split('\n');
+            var i = Array.FindIndex(lineas, l => l.Contains(selector));
+            var opcion = lineas.Skip(i + 1).TakeWhile(l => Regex.IsMatch(l, @"^\s+\d+\. ")).First(l => l.Contains(item));
+            return Escribir(Numero(selector) + " " + opcion.Trim().Split('.')[0]);
+        }
+
         private string Leer()
         {
             var todo = _salida.ToString();
@@ -103,6 +108,7 @@ namespace Conforme.Tests
         {
             _celular.Apagar();
             Servicio.Dispose();
+            File.Delete(Telefono.Almacenamiento);
         }
     }
 }
