@@ -1,11 +1,7 @@
 // Sustituto del teléfono: lo que el dispositivo (stubs/Dispositivo) juega.
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-
-[assembly: InternalsVisibleTo("Dispositivo")]
-[assembly: InternalsVisibleTo("Conforme.Tests")]
 
 namespace Android.Runtime
 {

@@ -1,12 +1,8 @@
 // Sustituto de Shiny (stubs/): arranque y contenedor (Microsoft.Extensions.DependencyInjection).
 using System;
-using System.Runtime.CompilerServices;
 using Microsoft.Extensions.DependencyInjection;
 using Shiny.Jobs;
 using Shiny.Locations;
-
-[assembly: InternalsVisibleTo("Dispositivo")]
-[assembly: InternalsVisibleTo("Conforme.Tests")]
 
 namespace Shiny
 {

@@ -11,7 +11,6 @@ public class Datos
     public List<EstadoCargaViewModel> Estados { get; set; }
     public List<EstadoCargaViewModel> EstadosRedespacho { get; set; }
     public List<EstadoCargaViewModel> EstadosRetiro { get; set; }
-    public List<string> Posiciones { get; } = new();
     public string Carpeta { get; private set; }
 
     public static Datos Cargar(string archivo, string carpeta)

@@ -76,7 +76,6 @@ public class Servicio : ITestConsulta
         if (!DateTime.TryParseExact(fecha, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out var f))
             throw new Rechazo("Fecha inválida.");
         var linea = string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss}\t{1}\t{2}\t{3}\t{4}\t{5:yyyy-MM-dd HH:mm:ss}\t{6}", DateTime.Now, u.Nombre, idViaje, lat, lon, f, velocidad);
-        _d.Posiciones.Add(linea);
         File.AppendAllLines(Path.Combine(_d.Carpeta, "posiciones.log"), new[] { linea });
         _log.LogInformation("Posición: {Linea}", linea);
         return "Posición registrada.";

@@ -1,11 +1,7 @@
 // Sustituto de Xamarin.Essentials (stubs/): plataforma, navegador y versión de la aplicación.
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Android.Runtime;
-
-[assembly: InternalsVisibleTo("Dispositivo")]
-[assembly: InternalsVisibleTo("Conforme.Tests")]
 
 namespace Xamarin.Essentials
 {

@@ -116,10 +116,7 @@ namespace Xamarin.Forms
     public class ResourceDictionary
     {
         readonly Dictionary<string, object> _d = new Dictionary<string, object>();
-        public object this[string key] => _d.TryGetValue(key, out var v) ? v : throw new KeyNotFoundException($"No existe el recurso '{key}'.");
         public void Add(string key, object value) => _d.Add(key, value);
-        public void Add(Style implicitStyle) => _d[implicitStyle.TargetType.FullName] = implicitStyle;
-        public bool ContainsKey(string key) => _d.ContainsKey(key);
         public bool TryGetValue(string key, out object value) => _d.TryGetValue(key, out value);
     }
 
@@ -128,7 +125,6 @@ namespace Xamarin.Forms
     {
         public Style(Type targetType) => TargetType = targetType;
         public Type TargetType { get; }
-        public Style BasedOn { get; set; }
         public IList<Setter> Setters { get; } = new List<Setter>();
     }
 

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("Dispositivo")]
-[assembly: InternalsVisibleTo("Conforme.Tests")]
 [assembly: InternalsVisibleTo("Rg.Plugins.Popup")]
 [assembly: InternalsVisibleTo("SignaturePad.Forms")]
 

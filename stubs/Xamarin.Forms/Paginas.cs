@@ -60,7 +60,6 @@ namespace Xamarin.Forms
 
     public interface INavigation
     {
-        IReadOnlyList<Page> NavigationStack { get; }
         Task PushAsync(Page page);
         Task<Page> PopAsync();
     }
@@ -79,7 +78,6 @@ namespace Xamarin.Forms
             }
         }
 
-        public IReadOnlyList<Page> NavigationStack => Pila.Pila;
         public Task PushAsync(Page page) => Pila.PushAsync(page);
         public Task<Page> PopAsync() => Pila.PopAsync();
     }
@@ -91,7 +89,6 @@ namespace Xamarin.Forms
         public NavigationPage(Page root) => PushAsync(root);
 
         public Page CurrentPage => _pila.LastOrDefault();
-        internal IReadOnlyList<Page> Pila => _pila;
         internal override IEnumerable<Element> Hijos => _pila;
 
         public Task PushAsync(Page page)

@@ -220,7 +220,6 @@ namespace Xamarin.Forms.Xaml
             nombre = nombre.Substring(j + 1);
             object Arg(string k) => pos ?? (args.TryGetValue(k, out var a) ? a : null);
             if (ns == X && nombre == "Reference") return Buscar((string)Arg("Name"));
-            if (ns == X && nombre == "Null") return null;
             if (ns == Forms && nombre == "StaticResource") return Recurso((string)Arg("Key"));
             if (ns == Forms && nombre == "AppThemeBinding") return args.TryGetValue("Light", out var luz) ? luz : Arg("Default");
             var t = ns != Forms ? TipoEn(ns, nombre + "Extension") ?? Tipo(ns + nombre)
