@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Conforme.Tests
@@ -72,6 +73,7 @@ namespace Conforme.Tests
 
                 Assert.Contains("== Pendientes ==", salida);
                 Assert.DoesNotContain(destinatario, salida);
+                Assert.Equal(3, Regex.Matches(salida, "Destinatario: ").Count);
 
                 sesion.Escribir("atras");
                 salida = sesion.Tocar("Conformes de Hoy");

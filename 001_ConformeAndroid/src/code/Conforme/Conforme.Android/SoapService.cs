@@ -59,8 +59,7 @@ namespace Conforme.Droid
         {
             var datos = await Task.Run<List<Carga>>(() =>
             {
-                Cargas?.Clear();
-                Cargas = new List<Carga>();
+                var cargas = new List<Carga>();
 
                 var idStringViajeSeleccionado = App.IdViajeSeleccionado.ToString();
 
@@ -84,14 +83,14 @@ namespace Conforme.Droid
 
                         if (DatosCarga.RetirarDelRemitente != true)
                         {
-                            Cargas.Add(FromCargaServiceCarga(DatosCarga));
+                            cargas.Add(FromCargaServiceCarga(DatosCarga));
                         }
                         else
                         {
                             if (DatosCarga.RetirarDelRemitente == true && DatosCarga.RetiradoDelRemitente == true && DatosCarga.RetiraDestinatario == false
                                 || DatosCarga.RetirarDelRemitente == true && DatosCarga.RetiradoDelRemitente == false)
                             {
-                                Cargas.Add(FromCargaServiceCarga(DatosCarga));
+                                cargas.Add(FromCargaServiceCarga(DatosCarga));
                             }
                         }
                         
@@ -100,6 +99,7 @@ namespace Conforme.Droid
 
                 }
 
+                Cargas = cargas;
                 return Cargas;
 
             });
