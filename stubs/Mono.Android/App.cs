@@ -1,5 +1,6 @@
-// Sustituto de Mono.Android (stubs/): aplicación, actividades, intents y atributos.
+// Sustituto de Mono.Android (stubs/): aplicación, actividades, intents, permisos y atributos.
 using System;
+using System.Threading.Tasks;
 using Android.OS;
 using Android.Runtime;
 
@@ -21,6 +22,8 @@ namespace Android.Content.PM
 {
     [Flags]
     public enum ConfigChanges { ScreenSize = 1, Orientation = 2 }
+
+    public enum Permission { Denied = -1, Granted = 0 }
 }
 
 namespace Android.OS
@@ -41,6 +44,16 @@ namespace Android.App
     {
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         internal void Crear(Bundle bundle) => OnCreate(bundle);
+
+        // El teléfono pregunta y entrega la respuesta a la actividad, como Android.
+        public async void RequestPermissions(string[] permissions, int requestCode)
+        {
+            var respuesta = await (Telefono.Preguntar?.Invoke($"[permiso] {string.Join(", ", permissions)} (si/no)") ?? Task.FromResult(""));
+            var resultado = respuesta?.Trim() == "si" ? Content.PM.Permission.Granted : Content.PM.Permission.Denied;
+            OnRequestPermissionsResult(requestCode, permissions, Array.ConvertAll(permissions, p => resultado));
+        }
+
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Content.PM.Permission[] grantResults) { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]

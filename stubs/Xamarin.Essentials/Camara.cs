@@ -1,4 +1,5 @@
-// Sustituto de Xamarin.Essentials (stubs/): la cámara, que el teléfono contesta con la ruta de una imagen.
+// Sustituto de Xamarin.Essentials (stubs/): la cámara, con su permiso, que el teléfono contesta con la ruta de una imagen.
+using System;
 using System.IO;
 using System.Threading.Tasks;
 
@@ -10,6 +11,9 @@ namespace Xamarin.Essentials
 
         public static async Task<FileResult> CapturePhotoAsync()
         {
+            if (await Permissions.CheckStatusAsync<Permissions.Camera>() != PermissionStatus.Granted
+                && await Permissions.RequestAsync<Permissions.Camera>() != PermissionStatus.Granted)
+                throw new UnauthorizedAccessException("No se otorgó el permiso de la cámara.");
             var ruta = await Platform.Preguntar("[camara] ruta de la imagen (vacío: cancelar)");
             return ruta.Length == 0 ? null : new FileResult(ruta);
         }

@@ -1,4 +1,4 @@
-// Sustituto de Xamarin.Essentials (stubs/): permisos, que el teléfono contesta con si/no y guarda en su almacenamiento.
+// Sustituto de Xamarin.Essentials (stubs/): permisos, que la actividad actual pide al teléfono (si/no) y que se guardan en su almacenamiento.
 using System;
 using System.Threading.Tasks;
 
@@ -15,7 +15,7 @@ namespace Xamarin.Essentials
 
         public static async Task<PermissionStatus> RequestAsync<T>() where T : BasePermission, new()
         {
-            var estado = await Platform.Preguntar($"[permiso] {new T().Nombre} (si/no)") == "si" ? PermissionStatus.Granted : PermissionStatus.Denied;
+            var estado = await Platform.PedirPermiso(new T().Nombre) ? PermissionStatus.Granted : PermissionStatus.Denied;
             Almacen.Set("permiso " + new T().Nombre, estado.ToString());
             return estado;
         }
@@ -28,6 +28,11 @@ namespace Xamarin.Essentials
         public class LocationAlways : BasePermission
         {
             internal override string Nombre => "Ubicación siempre";
+        }
+
+        internal class Camera : BasePermission
+        {
+            internal override string Nombre => "Cámara";
         }
     }
 }

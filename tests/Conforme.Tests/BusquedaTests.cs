@@ -11,7 +11,8 @@ namespace Conforme.Tests
             {
                 sesion.Ingresar("transportista", "1234");
 
-                var salida = sesion.Tocar("Botón: ESCANEAR");
+                sesion.Tocar("Botón: ESCANEAR");
+                var salida = sesion.Escribir("si");
                 Assert.Contains("[camara]", salida);
                 salida = sesion.Escribir(Imagenes.CodigoDeBarras("400400040001"));
 
@@ -29,6 +30,7 @@ namespace Conforme.Tests
                 sesion.Ingresar("transportista", "1234");
 
                 sesion.Tocar("Botón: ESCANEAR");
+                sesion.Escribir("si");
                 var salida = sesion.Escribir(Imagenes.Foto(200, 200));
                 Assert.Contains("[alerta] Advertencia: No se pudo leer un código de barras en la imagen.", salida);
 

@@ -18,6 +18,8 @@ namespace Conforme.Tests
                 sesion.AbrirDetalle("Kiosco La Esquina");
 
                 var salida = sesion.Tocar("Botón: Adjuntar imagen");
+                Assert.Contains("[permiso] Cámara (si/no)", salida);
+                salida = sesion.Escribir("si");
                 Assert.Contains("[camara]", salida);
                 salida = sesion.Escribir(Imagenes.Foto(1000, 1200));
                 Assert.Contains("== Imagen de Conforme ==", salida);
@@ -54,6 +56,7 @@ namespace Conforme.Tests
                 sesion.Ingresar("chofer1", "1234");
                 sesion.AbrirDetalle("Kiosco La Esquina");
                 sesion.Tocar("Botón: Adjuntar imagen");
+                sesion.Escribir("si");
 
                 var salida = sesion.Escribir("");
                 Assert.Contains("No hay imágenes", salida);
