@@ -23,15 +23,19 @@ namespace Conforme.Tests
         }
 
         [Fact]
-        public void EscanearSinCodigoLegibleODesconocidoLoAvisa()
+        public void EscanearSinPermisoOSinCodigoLegibleODesconocidoLoAvisa()
         {
             using (var sesion = new Sesion())
             {
                 sesion.Ingresar("transportista", "1234");
 
                 sesion.Tocar("Botón: ESCANEAR");
+                var salida = sesion.Escribir("no");
+                Assert.Contains("[alerta] Advertencia: No se otorgó el permiso de la cámara.", salida);
+
+                sesion.Tocar("Botón: ESCANEAR");
                 sesion.Escribir("si");
-                var salida = sesion.Escribir(Imagenes.Foto(200, 200));
+                salida = sesion.Escribir(Imagenes.Foto(200, 200));
                 Assert.Contains("[alerta] Advertencia: No se pudo leer un código de barras en la imagen.", salida);
 
                 sesion.Tocar("Botón: ESCANEAR");

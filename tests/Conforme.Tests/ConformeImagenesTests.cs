@@ -49,16 +49,20 @@ namespace Conforme.Tests
         }
 
         [Fact]
-        public void CamaraCanceladaNoDejaFotoYAtrasConFotosPideConfirmar()
+        public void CamaraSinPermisoOCanceladaNoDejaFotoYAtrasConFotosPideConfirmar()
         {
             using (var sesion = new Sesion())
             {
                 sesion.Ingresar("chofer1", "1234");
                 sesion.AbrirDetalle("Kiosco La Esquina");
                 sesion.Tocar("Botón: Adjuntar imagen");
-                sesion.Escribir("si");
+                var salida = sesion.Escribir("no");
+                Assert.Contains("[alerta] Advertencia: No se otorgó el permiso de la cámara.", salida);
+                Assert.Contains("No hay imágenes", salida);
 
-                var salida = sesion.Escribir("");
+                sesion.Tocar("Botón imagen\nAgregar");
+                sesion.Escribir("si");
+                salida = sesion.Escribir("");
                 Assert.Contains("No hay imágenes", salida);
                 Assert.DoesNotContain("Botón imagen\nSubir", salida);
 

@@ -1,6 +1,7 @@
 using Acr.UserDialogs;
 using Conforme.Data;
 using SkiaSharp;
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
@@ -79,7 +80,15 @@ namespace Conforme.ViewModels
                 return;
             }
 
-            _mediaFile = await MediaPicker.CapturePhotoAsync();
+            try
+            {
+                _mediaFile = await MediaPicker.CapturePhotoAsync();
+            }
+            catch (Exception ex)
+            {
+                UserDialogs.Instance.Alert(ex.Message, "Advertencia", "OK");
+                return;
+            }
 
             if (_mediaFile != null)
             {

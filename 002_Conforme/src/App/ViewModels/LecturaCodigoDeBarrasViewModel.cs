@@ -51,7 +51,17 @@ namespace Conforme.ViewModels
                 return;
             }
 
-            var foto = await MediaPicker.CapturePhotoAsync();
+            FileResult foto;
+
+            try
+            {
+                foto = await MediaPicker.CapturePhotoAsync();
+            }
+            catch (Exception ex)
+            {
+                UserDialogs.Instance.Alert(ex.Message, "Advertencia", "OK");
+                return;
+            }
 
             if (foto == null)
             {
