@@ -1,3 +1,5 @@
+using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Conforme.Tests
@@ -31,6 +33,32 @@ namespace Conforme.Tests
                 Assert.Contains("[alerta] Error: " + SinConexion, salida);
                 Assert.DoesNotContain("== Detalle de Carga ==", salida);
             }
+        }
+
+        [Fact]
+        public void LasPaginasCerradasNoSiguenAvisando()
+        {
+            using (var sesion = new Sesion())
+            {
+                sesion.Ingresar("chofer1", "1234");
+                var avisos = Avisos(sesion);
+                for (var i = 0; i < 3; i++)
+                {
+                    sesion.AbrirDetalle("Kiosco La Esquina");
+                    sesion.Escribir("atras");
+                }
+
+                Assert.Equal(avisos, Avisos(sesion));
+            }
+        }
+
+        private static int Avisos(Sesion sesion)
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            var salida = sesion.Escribir("red no");
+            sesion.Escribir("red si");
+            return Regex.Matches(salida, Regex.Escape("[aviso] " + SinConexion)).Count;
         }
     }
 }

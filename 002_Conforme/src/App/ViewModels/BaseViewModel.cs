@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
@@ -13,17 +14,20 @@ namespace Conforme.ViewModels
         public bool IsNotConnected { get; set; }
         public string ConnectionMessage { get; private set; }
 
+        private readonly EventHandler<ConnectivityChangedEventArgs> _manejadorDeConectividad;
+
         public BaseViewModel()
         {
-
-            Connectivity.ConnectivityChanged += Connectivity_ConnectivityChanged;
+            var referencia = new WeakReference<BaseViewModel>(this);
+            _manejadorDeConectividad = (sender, e) => { if (referencia.TryGetTarget(out var viewModel)) viewModel.Connectivity_ConnectivityChanged(sender, e); };
+            Connectivity.ConnectivityChanged += _manejadorDeConectividad;
             IsNotConnected = !(Connectivity.NetworkAccess == NetworkAccess.Internet);
             ConnectionMessage = string.Empty;
         }
 
         ~BaseViewModel()
         {
-            Connectivity.ConnectivityChanged -= Connectivity_ConnectivityChanged;
+            Connectivity.ConnectivityChanged -= _manejadorDeConectividad;
         }
 
         public void Connectivity_ConnectivityChanged(object sender, ConnectivityChangedEventArgs e)
