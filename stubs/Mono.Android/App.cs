@@ -1,6 +1,5 @@
 // Sustituto de Mono.Android (stubs/): aplicación, actividades, intents, permisos y atributos.
 using System;
-using System.Threading.Tasks;
 using Android.OS;
 using Android.Runtime;
 
@@ -48,8 +47,8 @@ namespace Android.App
         // El teléfono pregunta y entrega la respuesta a la actividad, como Android.
         public async void RequestPermissions(string[] permissions, int requestCode)
         {
-            var respuesta = await (Telefono.Preguntar?.Invoke($"[permiso] {string.Join(", ", permissions)} (si/no)") ?? Task.FromResult(""));
-            var resultado = respuesta?.Trim() == "si" ? Content.PM.Permission.Granted : Content.PM.Permission.Denied;
+            var resultado = (await Telefono.Preguntar($"[permiso] {string.Join(", ", permissions)} (si/no)"))?.Trim() == "si"
+                ? Content.PM.Permission.Granted : Content.PM.Permission.Denied;
             OnRequestPermissionsResult(requestCode, permissions, Array.ConvertAll(permissions, p => resultado));
         }
 
