@@ -487,7 +487,7 @@ namespace Conforme.Droid
                 DomicilioRedespacho = item.DomicilioRedespacho,
                 ComentarioDomicilioRedespacho = item.ComentarioDomicilioRedespacho,
                 Productos = item.Productos,
-                DocumentoConctactoDestino = item.DocumentoContactoDestino,
+                DocumentoContactoDestino = item.DocumentoContactoDestino,
                 NombreContactoDestino = item.NombreContactoDestino,
                 TelContactoDestino = item.TelefonoDomicilioDestino,
                 OrdenRecorrido = item.OrdenRecorrido

@@ -32,7 +32,7 @@ namespace Conforme.Models
         public string DomicilioRedespacho { get; set; }
         public string ComentarioDomicilioRedespacho { get; set; }
         public string Productos { get; set; }
-        public long DocumentoConctactoDestino { get; set; }
+        public long DocumentoContactoDestino { get; set; }
         public string NombreContactoDestino { get; set; }
         public string TelContactoDestino { get; set; }
         public int? OrdenRecorrido { get; set; }

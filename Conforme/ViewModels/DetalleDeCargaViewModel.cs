@@ -80,8 +80,8 @@ namespace Conforme.ViewModels
             this.Bultos = cargaSeleccionada.Bultos;
             this.Fecha = cargaSeleccionada.Fecha;
             this.SeRedespacha = cargaSeleccionada.SeRedespacha;
-            this.DocumentoContactoDestino = cargaSeleccionada.DocumentoConctactoDestino;
-            this.DocumentoContactoDestinoIngresado = cargaSeleccionada.DocumentoConctactoDestino;
+            this.DocumentoContactoDestino = cargaSeleccionada.DocumentoContactoDestino;
+            this.DocumentoContactoDestinoIngresado = cargaSeleccionada.DocumentoContactoDestino;
             this.NombreContactoDestino = cargaSeleccionada.NombreContactoDestino;
             this.TelContactoDestino = cargaSeleccionada.TelContactoDestino;
         }
