@@ -14,8 +14,8 @@ namespace Conforme.Droid
 
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
             global::Xamarin.Forms.Forms.Init(this, savedInstanceState);
-            App.LogInService = new SoapService();
-            App.VManager = new CargaManager(App.LogInService);
+            App.SoapService = new SoapService();
+            App.CargaManager = new CargaManager(App.SoapService);
             LoadApplication(new App());
         }
 

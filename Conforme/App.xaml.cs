@@ -13,8 +13,8 @@ namespace Conforme
 {
     public partial class App : Application
     {
-        public static CargaManager VManager { get; set; }
-        public static ISoapService LogInService { get; set; }
+        public static CargaManager CargaManager { get; set; }
+        public static ISoapService SoapService { get; set; }
         public static String UserName { get; set; }
         public static String Password { get; set; }
         public static String RolUsuario { get; set; }

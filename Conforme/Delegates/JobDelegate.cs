@@ -8,7 +8,7 @@ namespace Conforme.Delegates
     {
         public async Task Run(JobInfo jobInfo, CancellationToken cancelToken)
         {
-            await App.LogInService.EnviarGeolocalizacion(App.Latitude, App.Longitude, App.Timestamp, App.Speed);
+            await App.SoapService.EnviarGeolocalizacion(App.Latitude, App.Longitude, App.Timestamp, App.Speed);
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Conforme.ViewModels
         {
             this.cargaSeleccionada = cargaSeleccionada;
 
-            soapService = App.LogInService;
+            soapService = App.SoapService;
             this.IdCarga = cargaSeleccionada.Id;
             this.NumeroNic = cargaSeleccionada.NumeroNic;
             this.RazonSocialRemitente = cargaSeleccionada.RazonSocialRemitente;

@@ -24,7 +24,7 @@ namespace Conforme.ViewModels
         {
             _idCarga = idCarga;
             _getImageStreamAsync = getImageDelegate;
-            _soapService = App.LogInService;
+            _soapService = App.SoapService;
 
             UploadFirmaButtonCommand = new Command(OnUploadFirmaButtonCommand);
         }

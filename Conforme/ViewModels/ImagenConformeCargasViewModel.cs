@@ -62,7 +62,7 @@ namespace Conforme.ViewModels
         public ImagenConformeCargasViewModel(string idCarga)
         {
             ImageSources = new ObservableCollection<ImageSource>();
-            _soapService = App.LogInService;
+            _soapService = App.SoapService;
             _idCarga = idCarga;
 
             UploadButtonCommand = new Command(OnUploadButtonCommand);

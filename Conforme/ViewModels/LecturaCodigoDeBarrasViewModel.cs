@@ -36,7 +36,7 @@ namespace Conforme.ViewModels
 
         public LecturaCodigoDeBarrasViewModel()
         {
-            _soapService = App.LogInService;
+            _soapService = App.SoapService;
 
             ButtonCommand = new Command(OnButtonCommand);
             BuscarPorSeguimientoButtonCommand = new Command(async () => await BuscarCarga(() => _soapService.ObtenerCargaPorCodigoDeSeguimiento(CodigoDeSeguimiento)));

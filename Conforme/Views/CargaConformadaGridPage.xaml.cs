@@ -49,7 +49,7 @@ namespace Conforme.Views
                         UserDialogs.Instance.Alert(_viewModel.ConnectionMessage, "Error", "OK");
                         return;
                     }
-                    _viewModel.CargasConformadasAsync = App.VManager.GetCargasAsync(true);
+                    _viewModel.CargasConformadasAsync = App.CargaManager.GetCargasAsync(true);
                     var list = await _viewModel.CargasConformadasAsync;
                     _viewModel.CargasConformadas = new System.Collections.ObjectModel.ObservableCollection<Carga>(list);
                     CargasConformadasCollectionView.ItemsSource = _viewModel.CargasConformadas;
@@ -92,7 +92,7 @@ namespace Conforme.Views
                     return;
                 }
 
-                _viewModel.CargasConformadasAsync = App.VManager.GetCargasAsync(true);
+                _viewModel.CargasConformadasAsync = App.CargaManager.GetCargasAsync(true);
                 var list = await _viewModel.CargasConformadasAsync;
                 _viewModel.CargasConformadas = new System.Collections.ObjectModel.ObservableCollection<Carga>(list);
                 CargasConformadasCollectionView.ItemsSource = _viewModel.CargasConformadas;
@@ -129,7 +129,7 @@ namespace Conforme.Views
 
                 if (orden != null)
                 {
-                    _viewModel.CargasConformadasAsync = App.VManager.GetCargasAsync(true);
+                    _viewModel.CargasConformadasAsync = App.CargaManager.GetCargasAsync(true);
                     _viewModel.CargasConformadas = new System.Collections.ObjectModel.ObservableCollection<Carga>(await _viewModel.CargasConformadasAsync);
 
                     switch (orden.Codigo)

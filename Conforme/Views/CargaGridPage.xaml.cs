@@ -44,7 +44,7 @@ namespace Conforme.Views
                         UserDialogs.Instance.Alert(_viewModel.ConnectionMessage, "Error", "OK");
                         return;
                     }
-                    _viewModel.CargasAsync = App.VManager.GetCargasAsync(false);
+                    _viewModel.CargasAsync = App.CargaManager.GetCargasAsync(false);
                     var cargas = await _viewModel.CargasAsync;
                     _viewModel.Cargas = new ObservableCollection<Carga>(cargas);
                     CargasCollectionView.ItemsSource = _viewModel.Cargas;
@@ -78,7 +78,7 @@ namespace Conforme.Views
                     UserDialogs.Instance.Alert(_viewModel.ConnectionMessage, "Error", "OK");
                     return;
                 }
-                _viewModel.CargasAsync = App.VManager.GetCargasAsync(false);
+                _viewModel.CargasAsync = App.CargaManager.GetCargasAsync(false);
                 var cargas = await _viewModel.CargasAsync;
                 _viewModel.Cargas = new ObservableCollection<Carga>(cargas);
                 CargasCollectionView.ItemsSource = _viewModel.Cargas;
@@ -111,7 +111,7 @@ namespace Conforme.Views
                 var orden = OrdenarPicker.SelectedItem as CriteriosDeOrdenamientoVM;
                 if(orden != null)
                 {
-                    _viewModel.CargasAsync = App.VManager.GetCargasAsync(false);
+                    _viewModel.CargasAsync = App.CargaManager.GetCargasAsync(false);
                     _viewModel.Cargas = new ObservableCollection<Carga>(await _viewModel.CargasAsync);
                     switch (orden.Codigo)
                     {

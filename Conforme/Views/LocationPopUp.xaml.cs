@@ -24,7 +24,7 @@ namespace Conforme.Views
         {
             InitializeComponent();
 
-            _soapService = App.LogInService;
+            _soapService = App.SoapService;
 
             if (ShinyHost.Resolve<IGpsManager>().IsListening())
             {

@@ -19,7 +19,7 @@ namespace Conforme.Views
         public LogInPage()
         {
             InitializeComponent ();
-            _viewModel = new LogInViewModel(App.LogInService);
+            _viewModel = new LogInViewModel(App.SoapService);
             BindingContext = _viewModel;
         }
 

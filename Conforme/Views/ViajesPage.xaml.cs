@@ -16,7 +16,7 @@ namespace Conforme.Views
         protected override async void OnAppearing()
         {
             base.OnAppearing();
-            ViajesCollectionView.ItemsSource = await App.LogInService.ObtenerViajesPorChofer();
+            ViajesCollectionView.ItemsSource = await App.SoapService.ObtenerViajesPorChofer();
         }
 
         async void Viaje_Tapped(object sender, EventArgs e)
