@@ -33,7 +33,7 @@ namespace Conforme.Droid
 
         public async Task<List<Viaje>> ObtenerViajesPorChofer()
         {
-            var datos = await Task.Run<List<Viaje>>(() =>
+            return await Task.Run<List<Viaje>>(() =>
             {
                 Viajes?.Clear();
                 Viajes = new List<Viaje>();
@@ -51,13 +51,11 @@ namespace Conforme.Droid
                 return Viajes;
 
             });
-
-            return datos;
         }
 
         public async Task<List<Carga>> RefreshDataAsync(string soloCargasConformadas)
         {
-            var datos = await Task.Run<List<Carga>>(() =>
+            return await Task.Run<List<Carga>>(() =>
             {
                 var cargas = new List<Carga>();
 
@@ -103,13 +101,11 @@ namespace Conforme.Droid
                 return Cargas;
 
             });
-
-            return datos;
         }
 
         public async Task<string> ObtenerCargaPorCodigoDeBarras(string lecturaCodigoDeBarras)
         {
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 _carga = null;
 
@@ -135,13 +131,11 @@ namespace Conforme.Droid
 
                 return env.Mensaje;
             });
-
-            return datos;
         }
 
         public async Task<string> ObtenerCargaPorCodigoDeSeguimiento(string codigoDeSeguimiento)
         {
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 _carga = null;
 
@@ -167,8 +161,6 @@ namespace Conforme.Droid
 
                 return env.Mensaje;
             });
-
-            return datos;
         }
 
         public async Task<string> ObtenerCargaPorSucursalYNumero(string sucursalCarga, string numeroCarga)
@@ -176,7 +168,7 @@ namespace Conforme.Droid
             int cargaNumero;
             Int32.TryParse(numeroCarga, out cargaNumero);
 
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 _carga = null;
 
@@ -202,13 +194,11 @@ namespace Conforme.Droid
 
                 return env.Mensaje;
             });
-
-            return datos;
         }
 
         public async Task<string> LoginAsync(string username, string password, CancellationToken cancellationToken)
         {
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 var respuestaLogin = cargaService.ControlarUsuario(username, password);
 
@@ -224,13 +214,11 @@ namespace Conforme.Droid
 
                 return respuestaLogin[0];
             });
-
-            return datos;
         }
 
         public async Task<string> ConformarCargaAEntregar(string idCarga, string codigoEstado, string comentarioConforme)
         {
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 var datoCarga = cargaService.ConformarCargaAEntregar(App.UserName, App.Password, idCarga, codigoEstado, comentarioConforme);
 
@@ -244,13 +232,11 @@ namespace Conforme.Droid
                 }
 
             });
-
-            return datos;
         }
 
         public async Task<string> ConformarCargaARetirar(string idCarga, string codigoEstado, string comentarioConforme)
         {
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 var datoCarga = cargaService.ConformarCargaARetirar(App.UserName, App.Password, idCarga, codigoEstado, comentarioConforme);
 
@@ -264,13 +250,11 @@ namespace Conforme.Droid
                 }
 
             });
-
-            return datos;
         }
 
         public async Task<string> ConformarCargaARedespachar(string idCarga, string codigoEstado, string comentarioConforme)
         {
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 var datoCarga = cargaService.ConformarCargaARedespachar(App.UserName, App.Password, idCarga, codigoEstado, comentarioConforme);
 
@@ -284,15 +268,13 @@ namespace Conforme.Droid
                 }
 
             });
-
-            return datos;
         }
 
         public async Task<List<EstadoDeCargaViewModel>> ObtenerEstadosDeConforme()
         {
             List<EstadoDeCargaViewModel> listaEstados = new List<EstadoDeCargaViewModel>();
 
-            var datos = await Task.Run<List<EstadoDeCargaViewModel>>(() =>
+            return await Task.Run<List<EstadoDeCargaViewModel>>(() =>
             {
                 Droid.ar.com.prinemex.preproduccion.EstadoCargaViewModel[] listaEstadosServicio = cargaService.ObtenerEstados();
 
@@ -304,16 +286,13 @@ namespace Conforme.Droid
                 return listaEstados;
 
             });
-
-            return datos;
-
         }
 
         public async Task<List<EstadoDeCargaViewModel>> ObtenerEstadosDeRedespacho()
         {
             List<EstadoDeCargaViewModel> listaEstados = new List<EstadoDeCargaViewModel>();
 
-            var datos = await Task.Run<List<EstadoDeCargaViewModel>>(() =>
+            return await Task.Run<List<EstadoDeCargaViewModel>>(() =>
             {
                 Droid.ar.com.prinemex.preproduccion.EstadoCargaViewModel[] listaEstadosServicio = cargaService.ObtenerEstadosARedespachar();
 
@@ -325,14 +304,11 @@ namespace Conforme.Droid
                 return listaEstados;
 
             });
-
-            return datos;
-
         }
 
         public async Task<string> AdjuntarImagenCarga(string idCarga, byte[] archivo, string nombreArchivo)
         {
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 var res = cargaService.ImportarImagenConformeDeCarga(App.UserName, App.Password,
                     idCarga, archivo, nombreArchivo);
@@ -347,13 +323,11 @@ namespace Conforme.Droid
                 }
 
             });
-
-            return datos;
         }
 
         public async Task<string> AdjuntarFirmaCarga(string idCarga, byte[] archivo, string nombreArchivo)
         {
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 var res = cargaService.ImportarFirmaDigitalConformeDeCarga(App.UserName, App.Password,
                     idCarga, archivo, nombreArchivo);
@@ -368,13 +342,11 @@ namespace Conforme.Droid
                 }
 
             });
-
-            return datos;
         }
 
         public async Task<string> EnviarGeolocalizacion(double latitud, double longitud, DateTime fecha, double velocidad)
         {
-            var datos = await Task.Run<string>(() =>
+            return await Task.Run<string>(() =>
             {
                 var stringFecha = fecha.ToString("dd/MM/yyyy HH:mm:ss");
 
@@ -395,15 +367,13 @@ namespace Conforme.Droid
                 }
 
             });
-
-            return datos;
         }
 
         public async Task<PeticionRuteo> ObtenerURLDeRuteo()
         {
             Conforme.Models.PeticionRuteo datoPeticion = new Conforme.Models.PeticionRuteo();
 
-            var datos = await Task.Run<PeticionRuteo>(() =>
+            return await Task.Run<PeticionRuteo>(() =>
             {
                 var idViaje = App.IdViajeSeleccionado.ToString();
 
@@ -419,18 +389,14 @@ namespace Conforme.Droid
                 return datoPeticion;
 
             });
-
-            return datos;
         }
 
         public async Task<bool> CorrespondeValidarEntregas(string idCarga)
         {
-            var datos = await Task.Run<bool>(() =>
+            return await Task.Run<bool>(() =>
             {
                 return cargaService.CorrespondeValidarEntregas(idCarga);
             });
-
-            return datos;
         }
 
         public string ObtenerAmbiente()
