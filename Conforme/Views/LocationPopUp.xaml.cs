@@ -54,7 +54,7 @@ namespace Conforme.Views
 
                     await App.Current.MainPage.Navigation.PopPopupAsync();
 
-                    var _gpsPageViewModel = new GpsPageViewModel(ShinyHost.Resolve<IGpsManager>(), ShinyHost.Resolve<IGpsListener>(), ShinyHost.Resolve<IJobManager>());
+                    new GpsPageViewModel(ShinyHost.Resolve<IGpsManager>(), ShinyHost.Resolve<IGpsListener>(), ShinyHost.Resolve<IJobManager>());
                 }
                 else
                 {
