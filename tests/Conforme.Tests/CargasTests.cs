@@ -30,6 +30,9 @@ namespace Conforme.Tests
                 Assert.True(salida.IndexOf("Av. Mitre 750") < salida.IndexOf("Debenedetti 1500"));
                 Assert.True(salida.IndexOf("Debenedetti 1500") < salida.IndexOf("9 de Julio 1100"));
                 Assert.True(salida.IndexOf("9 de Julio 1100") < salida.IndexOf("Rivadavia 300"));
+
+                salida = sesion.Tocar("Actualizar");
+                Assert.True(salida.IndexOf("Rivadavia 300") < salida.IndexOf("Debenedetti 1500"));
             }
         }
 
