@@ -121,7 +121,10 @@ namespace Conforme.ViewModels
 
         protected byte[] PreventAutoRotate(Stream stream)
         {
-            using (SKPixmap p = SKBitmap.FromImage(SKImage.FromEncodedData(stream)).PeekPixels())
+            using (stream)
+            using (SKImage i = SKImage.FromEncodedData(stream))
+            using (SKBitmap b = SKBitmap.FromImage(i))
+            using (SKPixmap p = b.PeekPixels())
             using (SKData d = p.Encode(new SKPngEncoderOptions(SKPngEncoderFilterFlags.NoFilters, 0)))
             {
                 return d.ToArray();
@@ -156,9 +159,9 @@ namespace Conforme.ViewModels
 
                         dialog.PercentComplete = (counter * 100) / _mediaFiles.Count;
 
-                        var img = await ImageResizer.ResizeImage(PreventAutoRotate(file.OpenReadAsync().Result), 700, 800);
+                        var img = await ImageResizer.ResizeImage(PreventAutoRotate(await file.OpenReadAsync()), 700, 800);
 
-                        string nombreFile = Path.GetFileName(file.FullPath);
+                        string nombreFile = file.FileName;
 
                         var respuesta = await _soapService.AdjuntarImagenCarga(_idCarga, img, nombreFile);
 

@@ -89,6 +89,7 @@ namespace Conforme.Views
                 if (_viewModel.IsNotConnected)
                 {
                     UserDialogs.Instance.Alert(_viewModel.ConnectionMessage, "Error", "OK");
+                    _viewModel.IsRefreshing = false;
                     return;
                 }
 
@@ -96,9 +97,8 @@ namespace Conforme.Views
                 var list = await _viewModel.CargasConformadasAsync;
                 _viewModel.CargasConformadas = new System.Collections.ObjectModel.ObservableCollection<Carga>(list);
                 CargasConformadasCollectionView.ItemsSource = _viewModel.CargasConformadas;
+                _viewModel.IsRefreshing = false;
             });
-
-            _viewModel.IsRefreshing = false;
         }
 
 

@@ -76,14 +76,15 @@ namespace Conforme.Views
                 if (_viewModel.IsNotConnected)
                 {
                     UserDialogs.Instance.Alert(_viewModel.ConnectionMessage, "Error", "OK");
+                    _viewModel.IsRefreshing = false;
                     return;
                 }
                 _viewModel.CargasAsync = App.CargaManager.GetCargasAsync(false);
                 var cargas = await _viewModel.CargasAsync;
                 _viewModel.Cargas = new ObservableCollection<Carga>(cargas);
                 CargasCollectionView.ItemsSource = _viewModel.Cargas;
+                _viewModel.IsRefreshing = false;
             });
-            _viewModel.IsRefreshing = false;
         }
 
         async void DetalleDeCarga_Clicked(System.Object sender, System.EventArgs e)

@@ -21,9 +21,11 @@ namespace Conforme.Tests
                 Assert.Contains("[permiso] Cámara (si/no)", salida);
                 salida = sesion.Escribir("si");
                 Assert.Contains("[camara]", salida);
-                salida = sesion.Escribir(Imagenes.Foto(1000, 1200));
+                var primera = Imagenes.Foto(1000, 1200);
+                salida = sesion.Escribir(primera);
                 Assert.Contains("== Imagen de Conforme ==", salida);
                 Assert.Contains("Carrusel: 1 de 1", salida);
+                Assert.False(Imagenes.Abierta(primera));
 
                 sesion.Tocar("Botón imagen\nAgregar");
                 var segunda = Imagenes.Foto(600, 400);
@@ -37,9 +39,10 @@ namespace Conforme.Tests
                 salida = sesion.Tocar("Botón imagen\nSubir");
                 Assert.Contains("[progreso] Subiendo imágenes 100%", salida);
                 Assert.Contains("== Detalle de Carga ==", salida);
+                Assert.False(Imagenes.Abierta(segunda));
 
                 var archivos = Directory.GetFiles(sesion.Servicio.Archivos, Kiosco + "_*");
-                Assert.Equal(Path.GetFileName(segunda), Path.GetFileName(archivos.Single()).Substring(Kiosco.Length + 3));
+                Assert.Equal(Kiosco + ".jpg", Path.GetFileName(archivos.Single()).Substring(Kiosco.Length + 3));
                 using (var subida = SKBitmap.Decode(archivos.Single()))
                 {
                     Assert.Equal(700, subida.Width);

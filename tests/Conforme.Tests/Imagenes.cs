@@ -27,6 +27,22 @@ namespace Conforme.Tests
             }
         }
 
+        // Si la aplicación dejó el archivo abierto, otra apertura exclusiva falla.
+        public static bool Abierta(string ruta)
+        {
+            try
+            {
+                using (File.Open(ruta, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    return false;
+                }
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+        }
+
         private static string Guardar(SKBitmap imagen, SKEncodedImageFormat formato)
         {
             var ruta = Path.GetTempFileName();
