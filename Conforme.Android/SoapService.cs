@@ -166,7 +166,11 @@ namespace Conforme.Droid
         public async Task<string> ObtenerCargaPorSucursalYNumero(string sucursalCarga, string numeroCarga)
         {
             int cargaNumero;
-            Int32.TryParse(numeroCarga, out cargaNumero);
+            if (!Int32.TryParse(numeroCarga, out cargaNumero))
+            {
+                _carga = null;
+                return "Debe ingresar un número de carga válido.";
+            }
 
             return await Task.Run<string>(() =>
             {
@@ -419,6 +423,7 @@ namespace Conforme.Droid
 
         public void Dispose()
         {
+            cargaService.Dispose();
         }
 
         private Carga FromCargaServiceCarga(Droid.ar.com.prinemex.preproduccion.DatosCarga item)

@@ -1,15 +1,17 @@
 // Sustituto de Mono.Android (stubs/): Android.Graphics, decodifica, escala y codifica con SkiaSharp.
+using System;
 using System.IO;
 using SkiaSharp;
 
 namespace Android.Graphics
 {
-    public class Bitmap
+    public class Bitmap : IDisposable
     {
         internal SKBitmap Imagen { get; }
         internal Bitmap(SKBitmap imagen) => Imagen = imagen;
         public int Width => Imagen.Width;
         public int Height => Imagen.Height;
+        public void Dispose() => Imagen.Dispose();
 
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) =>
             new Bitmap(src.Imagen.Resize(src.Imagen.Info.WithSize(dstWidth, dstHeight), filter ? SKFilterQuality.Medium : SKFilterQuality.None));

@@ -62,6 +62,12 @@ namespace Conforme.Tests
                 salida = sesion.Tocar("Botón: Buscar por NIC");
                 Assert.Contains("NIC: 20001", salida);
                 Assert.Contains("Supermercado Nueva Córdoba", salida);
+
+                sesion.Escribir("atras");
+                sesion.Tipear("Entrada: Ingrese NIC...", "20.001");
+                salida = sesion.Tocar("Botón: Buscar por NIC");
+                Assert.Contains("[alerta] Advertencia: Debe ingresar un número de carga válido.", salida);
+                Assert.Contains("== Código de barras ==", salida);
             }
         }
 
