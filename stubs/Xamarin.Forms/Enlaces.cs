@@ -55,8 +55,14 @@ namespace Xamarin.Forms
         public void SetValue(BindableProperty property, object value)
         {
             if (_enlaces.TryGetValue(property, out var e) && e.Modo != BindingMode.TwoWay) RemoveBinding(property);
-            Poner(property, value);
-            if (_enlaces.TryGetValue(property, out e)) e.Devolver();
+            PonerDesdeVista(property, value);
+        }
+
+        // Lo que el usuario cambia en la vista, como el renderizador del teléfono: no quita enlaces y devuelve el valor a los de dos sentidos.
+        internal void PonerDesdeVista(BindableProperty p, object valor)
+        {
+            Poner(p, valor);
+            if (_enlaces.TryGetValue(p, out var e)) e.Devolver();
         }
 
         public void SetBinding(BindableProperty targetProperty, BindingBase binding)

@@ -139,8 +139,7 @@ namespace Xamarin.Forms
             BindableProperty.Crear<RefreshView, bool>(nameof(IsRefreshing), false, BindingMode.TwoWay, r => { if (r.IsRefreshing) Activar(r, r.Refreshing); });
         public bool IsRefreshing { get => (bool)GetValue(IsRefreshingProperty); set => SetValue(IsRefreshingProperty, value); }
         public event EventHandler Refreshing;
-        // El gesto del usuario, como el del teléfono: no quita el enlace de un sentido que la página le pone.
-        internal void Tocar() { if (IsEnabled) Poner(IsRefreshingProperty, true); }
+        internal void Tocar() { if (IsEnabled) PonerDesdeVista(IsRefreshingProperty, true); }
     }
 
     public class GestureRecognizer : Element, IGestureRecognizer { }
